@@ -100,15 +100,14 @@ namespace VALRELIO.Org.CommonlyUsedUser.Action
         /// <summary>
         /// 通过组编号取得所有组员信息
         /// </summary>
-        /// <param name="userId">用户编号</param>
+        /// <param name="groupId">组编号</param>
         /// <returns>组员信息</returns>
-        public VALRELIO.Org.CommonlyUsedUser.Entities.CommonlyUsedUser[] GetGroupUsersByGroupId(long userId)
+        public VALRELIO.Org.CommonlyUsedUser.Entities.CommonlyUsedUser[] GetGroupUsersByGroupId(long groupId)
         {
             try
             {
-                // The value passed is the parameter named userId, forwarded unchanged to the
-                // service.
-                return this.getService<ICommonlyUsedUserService>().GetGroupUsersByGroupId(userId); 
+                // The group number is forwarded unchanged to the service.
+                return this.getService<ICommonlyUsedUserService>().GetGroupUsersByGroupId(groupId); 
             }
             catch (Exception e)
             {
