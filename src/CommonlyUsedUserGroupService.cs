@@ -31,11 +31,10 @@ namespace VALRELIO.Org.CommonlyUsedUser.Action
         {
             try
             {
-                int groupId = 0;
                 // The group must exist before its sort number can be read, so the add comes first;
                 // groupId feeds the lookup below.
-                groupId = this.getService<ICommonlyUsedUserGroupService>().AddGroup(userId, appId, groupName, parentId,
-                                                                                    nodeType);
+                int groupId = this.getService<ICommonlyUsedUserGroupService>().AddGroup(userId, appId, groupName, parentId,
+                                                                                        nodeType);
                 // This fetches the same cached service instance again. If the add or this lookup
                 // throws, the caller's dispOrder is left unchanged.
                 dispOrder = this.getService<ICommonlyUsedUserGroupService>().GetGroupSortNo(groupId);
