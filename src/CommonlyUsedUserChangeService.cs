@@ -26,7 +26,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Action
         {
             try
             {
-                // The group type given to this class's adapter must be the one cast to here, or
+                // The service type given to this class's adapter must be the one cast to here, or
                 // the cast in the adapter fails.
                 return this.getService<ICommonlyUsedUserChangeService>().GetGroupUsrChg(userId, appId);
             }
