@@ -21,7 +21,7 @@ namespace VALRELIO.Org.CommonlyUsedUser.Action
         /// </summary>
         /// <param name="userId">用户编号</param>
         /// <param name="appId">应用程序编号</param>
-        /// <returns>组变更时间</returns>
+        /// <returns>组员变更时间</returns>
         public string GetGroupUsrChg(long userId, string appId)
         {
             try
